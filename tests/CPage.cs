@@ -11,6 +11,9 @@ public class CPage
     string url;
     public string Html;
 
+    // A grid row: its check box's name, whether it is ticked, and its ID cell.
+    const string Row = "name=\"([^\"]+ckID)\"( checked=\"checked\")?[^>]*>\\s*</td><td>([^<]*)</td>";
+
     public CPage(string query)
     {
         url = "http://127.0.0.1:8080/MaterialByShopEdit.aspx?" + query;
@@ -30,9 +33,12 @@ public class CPage
             Match selected = Regex.Match(m.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
             form[m.Groups[1].Value] = selected.Success ? selected.Groups[1].Value : values[0];
         }
-        foreach (Match m in Regex.Matches(Html, "<input id=\"[^\"]+\" type=\"checkbox\" name=\"([^\"]+)\" checked=\"checked\""))
+        foreach (Match m in Regex.Matches(Html, Row))
         {
-            form[m.Groups[1].Value] = "on";
+            if (m.Groups[2].Success)
+            {
+                form[m.Groups[1].Value] = "on";
+            }
         }
         form["__EVENTTARGET"] = target;
         foreach (KeyValuePair<string, string> field in fields)
@@ -52,9 +58,9 @@ public class CPage
     public void Add(params string[] materialIDs)
     {
         Dictionary<string, string> fields = new Dictionary<string, string> { { "bntOk", "Add" } };
-        foreach (Match m in Regex.Matches(Html, "name=\"([^\"]+ckID)\"[^>]*>\\s*</td><td>([^<]*)</td>"))
+        foreach (Match m in Regex.Matches(Html, Row))
         {
-            if (System.Array.IndexOf(materialIDs, m.Groups[2].Value) >= 0)
+            if (System.Array.IndexOf(materialIDs, m.Groups[3].Value) >= 0)
             {
                 fields[m.Groups[1].Value] = "on";
             }
@@ -78,9 +84,9 @@ public class CPage
     public Dictionary<string, bool> Grid()
     {
         Dictionary<string, bool> rows = new Dictionary<string, bool>();
-        foreach (Match m in Regex.Matches(Html, "type=\"checkbox\" name=\"[^\"]+ckID\"( checked=\"checked\")?[^>]*>\\s*</td><td>([^<]*)</td>"))
+        foreach (Match m in Regex.Matches(Html, Row))
         {
-            rows[m.Groups[2].Value] = m.Groups[1].Success;
+            rows[m.Groups[3].Value] = m.Groups[2].Success;
         }
         return rows;
     }
