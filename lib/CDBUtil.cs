@@ -23,9 +23,14 @@ namespace POSMySQL
             return dtData;
         }
 
-        // sql may hold several statements, each ended by ";".
+        // sql may hold several statements, each ended by ";". An empty batch, such as the shop
+        // links of a group when no shop has a level, has nothing to run.
         public void sqlExecute(string sql, MySqlConnection objConn)
         {
+            if (sql.Trim() == "")
+            {
+                return;
+            }
             MySqlCommand objCmd = new MySqlCommand(sql, objConn);
             objCmd.ExecuteNonQuery();
         }
