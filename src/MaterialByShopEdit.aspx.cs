@@ -298,7 +298,8 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
 
 
             // Any SQL left in the session is run after the new rows are inserted. Its failure is
-            // caught so the inserts already done are not affected.
+            // caught so the inserts already done are not affected, and its alert is shown in place
+            // of the success alert below.
             if (Session["sql"] != null)
             {
                 try
@@ -324,11 +325,11 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
             if (Request.QueryString["New"] == null)
             {
 
-                if (lang == 2)
+                if (script == "" && lang == 2)
                 {
                     script = "alert('ทำการเพิ่มเรียบร้อย');location.replace('MaterialByShopDetail.aspx?KeyID=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(KeyID)) + "');";
                 }
-                else
+                else if (script == "")
                 {
                     script = "alert('Add Success.');location.replace('MaterialByShopDetail.aspx?KeyID=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(KeyID)) + "');";
                 }
@@ -337,11 +338,11 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
             {
                 InsertAllshop();
 
-                if (lang == 2)
+                if (script == "" && lang == 2)
                 {
                     script = "alert('ทำการเพิ่มเรียบร้อย');location.replace('MaterialByShopManagement.aspx?');";
                 }
-                else
+                else if (script == "")
                 {
                     script = "alert('Add Success.');location.replace('MaterialByShopManagement.aspx?');";
                 }
@@ -400,13 +401,15 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            // The alert follows any earlier one of the session SQL, and bntOk_Click shows them in
+            // place of the success alert.
             if (lang == 2)
             {
-                script = "alert('ไม่สามารถทำการบันทึกได้ เนื่องจาก" + ex.Message.Replace("'", "") + "');";
+                script += "alert('ไม่สามารถทำการบันทึกได้ เนื่องจาก" + ex.Message.Replace("'", "") + "');";
             }
             else
             {
-                script = "alert('Error " + ex.Message.Replace("'", "") + "');";
+                script += "alert('Error " + ex.Message.Replace("'", "") + "');";
             }
         }
     }
