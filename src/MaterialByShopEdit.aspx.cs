@@ -207,7 +207,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
     /// </summary>
     private ArrayList checkedProduct()
     {
-        ArrayList PromotionIDArray = new ArrayList();
+        ArrayList ProductIDArray = new ArrayList();
         foreach (GridViewRow gvrow in GvMaterial.Rows)
         {
             CheckBox chk = (CheckBox)gvrow.FindControl("ckID");
@@ -215,21 +215,21 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
             if (chk.Checked)
             {
                 // Column 1 holds the ID, so its cell text is the MaterialID stored in the insert.
-                PromotionIDArray.Add(gvrow.Cells[1].Text);
+                ProductIDArray.Add(gvrow.Cells[1].Text);
             }
         }
-        return PromotionIDArray;
+        return ProductIDArray;
     }
     public string getDocumentTypeBySettingGroupID()
     {
         string docs = "";
         // Distinct, so each document type appears once even though the table holds one row per
         // material.
-        DataTable dtEmp = objDB.List("select distinct DocumentTypeID from materialdocumenttypeselectsetting where settingGroupID = '" + MySqlHelper.EscapeString(KeyID) + "'", objConn);
+        DataTable dtDocType = objDB.List("select distinct DocumentTypeID from materialdocumenttypeselectsetting where settingGroupID = '" + MySqlHelper.EscapeString(KeyID) + "'", objConn);
 
-        if (dtEmp.Rows.Count > 0)
+        if (dtDocType.Rows.Count > 0)
         {
-            for (int r = 0; r < dtEmp.Rows.Count; r++)
+            for (int r = 0; r < dtDocType.Rows.Count; r++)
             {
                 // The comma goes before every value except the first. For example, rows 5 and 7
                 // give "5,7", which bntOk_Click splits again.
@@ -237,7 +237,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
                 {
                     docs += ",";
                 }
-                docs += dtEmp.Rows[r]["DocumentTypeID"].ToString();
+                docs += dtDocType.Rows[r]["DocumentTypeID"].ToString();
             }
         }
         else
@@ -269,7 +269,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
             DocTypeID = getDocumentTypeBySettingGroupID();
         }
 
-        string sqlundo = "";
+        string sqlinsert = "";
         // Each comma-separated entry gets its own insert. An empty DocType value in the query
         // string splits into one empty entry, so it still inserts rows, with an empty
         // DocumentTypeID.
@@ -284,7 +284,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
 
                 for (int i=0; i < DocumentTypeIDArray.Length; i++)
                 {
-                    sqlundo += " insert into materialdocumenttypeselectsetting(settingGroupID,DocumentTypeID,MaterialID) values (" +
+                    sqlinsert += " insert into materialdocumenttypeselectsetting(settingGroupID,DocumentTypeID,MaterialID) values (" +
                               " '" + MySqlHelper.EscapeString(KeyID) + "'" +
                               ",'" + MySqlHelper.EscapeString(DocumentTypeIDArray[i].ToString()) + "'" +
                               ",'" + MySqlHelper.EscapeString(ProductIDArray[r].ToString()) + "'); \r\n";
@@ -294,7 +294,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
 
             // All inserts go in one batch string, one per product and document type pair. For
             // example, 3 ticked products and DocType "5,7" give 6 insert statements.
-            objDB.sqlExecute(sqlundo, objConn);
+            objDB.sqlExecute(sqlinsert, objConn);
 
 
             // Any SQL left in the session is run after the new rows are inserted. Its failure is
@@ -374,7 +374,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
         DataTable dtShopLevel = new DataTable();
         dtShopLevel = getDataInfo.GetAllShopData(objConn);
 
-        ArrayList SettingIDArray = new ArrayList();
+        ArrayList ProductLevelIDArray = new ArrayList();
         int lang = Convert.ToInt32(Session["LangID"]);
 
         foreach (DataRow row in dtShopLevel.Rows)
@@ -382,22 +382,22 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
             // Shops whose ProductLevelID is "0" are not linked to the group.
             if (row["ProductLevelID"].ToString() != "0")
             {
-                SettingIDArray.Add(row["ProductLevelID"].ToString());
+                ProductLevelIDArray.Add(row["ProductLevelID"].ToString());
             }
         }
 
-        string sqlundo = "";
-        for (int r = 0; r < SettingIDArray.Count; r++)
+        string sqlinsert = "";
+        for (int r = 0; r < ProductLevelIDArray.Count; r++)
         {
             // KeyID is read again from the query string here, not from the field.
-            sqlundo += " insert into materialdocumenttypeselectsettingshop(SettingGroupID,ProductLevelID) values (" +
+            sqlinsert += " insert into materialdocumenttypeselectsettingshop(SettingGroupID,ProductLevelID) values (" +
                       " '" + MySqlHelper.EscapeString(Request.QueryString["KeyID"].ToString()) + "'" +
-                      ",'" + MySqlHelper.EscapeString(SettingIDArray[r].ToString()) + "'); \r\n";
+                      ",'" + MySqlHelper.EscapeString(ProductLevelIDArray[r].ToString()) + "'); \r\n";
         }
       
         try
         {
-            objDB.sqlExecute(sqlundo, objConn);
+            objDB.sqlExecute(sqlinsert, objConn);
         }
         catch (Exception ex)
         {
@@ -468,16 +468,16 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
                                               " materialdocumenttypeselectsetting "+
                                               " where SettingGroupID = '" + MySqlHelper.EscapeString(Request.QueryString["KeyID"].ToString()) + "'", objConn);
 
-        ArrayList SettingIDArray = new ArrayList();
+        ArrayList MaterialIDArray = new ArrayList();
 
         foreach (DataRow row in dtProductTemp.Rows)
         {
-            SettingIDArray.Add(row["MaterialID"].ToString());
+            MaterialIDArray.Add(row["MaterialID"].ToString());
         }
 
         for (int i = 0; i < dtProduct.Rows.Count ; i++)
         {
-            if (SettingIDArray.Contains(dtProduct.Rows[i]["MaterialID"].ToString()))
+            if (MaterialIDArray.Contains(dtProduct.Rows[i]["MaterialID"].ToString()))
             {
                 // Delete() only marks the row as Deleted and leaves it in Rows, so the index loop
                 // never skips a row. The grid binds through the table's default view, which leaves
