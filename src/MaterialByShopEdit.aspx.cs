@@ -93,9 +93,8 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
     {
         int lang = Convert.ToInt32(Session["LangID"]);
 
-        DataTable dtData = new DataTable();
         string sqlmatlevel = "select * from materialLevel where deleted=0";
-        dtData = objDB.List(sqlmatlevel, objConn);
+        DataTable dtData = objDB.List(sqlmatlevel, objConn);
 
         this.ddlMaterialLevel.DataValueField = "MaterialLevelID";
         this.ddlMaterialLevel.DataTextField = "MaterialLevelName";
@@ -129,8 +128,6 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
 
         int lang = Convert.ToInt32(Session["LangID"]);
 
-        DataTable dtData = new DataTable();
-
         string sqlmat ;
         sqlmat = "select t2.MaterialGroupID,t2.MaterialGroupName from materialLevel t1 \r\n";
         sqlmat += "left join materialgroup t2 " +
@@ -140,7 +137,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
         // Putting the t2 filter in WHERE means only levels that have a matching group return rows.
         sqlmat += " and t2.MaterialLevelID = " + MaterialLevelID;
         sqlmat += " order by t2.MaterialLevelID,t2.MaterialGroupID,t2.MaterialGroupType \r\n";
-        dtData = objDB.List(sqlmat, objConn);
+        DataTable dtData = objDB.List(sqlmat, objConn);
 
         ddlMaterialGroup.DataValueField = "MaterialGroupID";
         ddlMaterialGroup.DataTextField = "MaterialGroupName";
@@ -166,7 +163,6 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
     /// </summary>
     private void IntMaterialDept(int MaterialGroupID)
     {
-        DataTable dtData = new DataTable();
         int lang = Convert.ToInt32(Session["LangID"]);
 
         string sqlmat;
@@ -181,7 +177,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
         // As above, only groups with a matching dept return rows.
         sqlmat += "and t3.MaterialGroupID = " + MaterialGroupID ;
         sqlmat += " order by t3.MaterialGroupID,t3.MaterialDeptID";
-        dtData = objDB.List(sqlmat, objConn);
+        DataTable dtData = objDB.List(sqlmat, objConn);
 
         ddlMaterialDept.DataValueField = "MaterialDeptID";
         ddlMaterialDept.DataTextField = "MaterialDeptName";
@@ -250,8 +246,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
     }
     protected void bntOk_Click(object sender, EventArgs e)
     {
-        ArrayList ProductIDArray = new ArrayList();
-        ProductIDArray = checkedProduct();
+        ArrayList ProductIDArray = checkedProduct();
 
         int lang = Convert.ToInt32(Session["LangID"]);
 
@@ -262,7 +257,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
         // used by this setting group are reused.
         if (Request.QueryString["DocType"] != null)
         {
-            DocTypeID = Request.QueryString["DocType"].ToString();
+            DocTypeID = Request.QueryString["DocType"];
         }
         else
         {
@@ -286,7 +281,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
                 {
                     sqlinsert += " insert into materialdocumenttypeselectsetting(settingGroupID,DocumentTypeID,MaterialID) values (" +
                               " '" + MySqlHelper.EscapeString(KeyID) + "'" +
-                              ",'" + MySqlHelper.EscapeString(DocumentTypeIDArray[i].ToString()) + "'" +
+                              ",'" + MySqlHelper.EscapeString(DocumentTypeIDArray[i]) + "'" +
                               ",'" + MySqlHelper.EscapeString(ProductIDArray[r].ToString()) + "'); \r\n";
                  }
 
@@ -371,8 +366,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
     }
     public void InsertAllshop()
     {
-        DataTable dtShopLevel = new DataTable();
-        dtShopLevel = getDataInfo.GetAllShopData(objConn);
+        DataTable dtShopLevel = getDataInfo.GetAllShopData(objConn);
 
         ArrayList ProductLevelIDArray = new ArrayList();
         int lang = Convert.ToInt32(Session["LangID"]);
@@ -391,7 +385,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
         {
             // KeyID is read again from the query string here, not from the field.
             sqlinsert += " insert into materialdocumenttypeselectsettingshop(SettingGroupID,ProductLevelID) values (" +
-                      " '" + MySqlHelper.EscapeString(Request.QueryString["KeyID"].ToString()) + "'" +
+                      " '" + MySqlHelper.EscapeString(Request.QueryString["KeyID"]) + "'" +
                       ",'" + MySqlHelper.EscapeString(ProductLevelIDArray[r].ToString()) + "'); \r\n";
         }
       
@@ -466,7 +460,7 @@ public partial class MaterialByShopEdit : System.Web.UI.Page
 
         DataTable dtProductTemp = objDB.List("select * from " +
                                               " materialdocumenttypeselectsetting "+
-                                              " where SettingGroupID = '" + MySqlHelper.EscapeString(Request.QueryString["KeyID"].ToString()) + "'", objConn);
+                                              " where SettingGroupID = '" + MySqlHelper.EscapeString(Request.QueryString["KeyID"]) + "'", objConn);
 
         ArrayList MaterialIDArray = new ArrayList();
 
